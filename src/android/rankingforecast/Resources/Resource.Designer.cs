@@ -136,6 +136,30 @@ namespace rankingforecast
 			// aapt resource value: 0x7f07001b
 			public const int webView1 = 2131034139;
 			
+			// aapt resource value: 0x7f07001e
+			public const int backward = 2131034142;
+			
+			// aapt resource value: 0x7f07001f
+			public const int forward = 2131034143;
+			
+			// aapt resource value: 0x7f070020
+			public const int averageget = 2131034144;
+			
+			// aapt resource value: 0x7f070021
+			public const int edit_score = 2131034145;
+			
+			// aapt resource value: 0x7f070022
+			public const int edit_average = 2131034146;
+			
+			// aapt resource value: 0x7f070023
+			public const int result_number = 2131034147;
+			
+			// aapt resource value: 0x7f070024
+			public const int softIntroduction = 2131034148;
+			
+			// aapt resource value: 0x7f070025
+			public const int bugButton = 2131034149;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -172,6 +196,24 @@ namespace rankingforecast
 			
 			// aapt resource value: 0x7f030007
 			public const int Main = 2130903047;
+			
+			// aapt resource value: 0x7f030008
+			public const int Forwording = 2130903048;
+			
+			// aapt resource value: 0x7f030009
+			public const int Non_detailed = 2130903049;
+			
+			// aapt resource value: 0x7f03000a
+			public const int Detailed = 2130903050;
+			
+			// aapt resource value: 0x7f03000b
+			public const int Special = 2130903051;
+			
+			// aapt resource value: 0x7f03000c
+			public const int Settings = 2130903052;
+			
+			// aapt resource value: 0x7f03000d
+			public const int WebView = 2130903053;
 			
 			static Layout()
 			{
