@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Android;
 using Android.Webkit;
 using Android.Widget;
@@ -32,11 +33,18 @@ public class JobTests : IDisposable
 	static TextView View (int id) => Device.Current.FindViewById<TextView> (id);
 
 	[Fact]
-	public void J1_TheLauncherShowsMain ()
+	public void J1_TheStartLaunchesMainOnTheTouchscreen ()
 	{
-		Assert.IsType<MainActivity> (Device.Current);
-		Assert.Contains ("MyButton", Device.Screen ());
-		Assert.Contains ("button1", Device.Screen ());
+		var (input, output, screen) = (Console.In, Console.Out, new StringWriter ());
+		Console.SetIn (new StringReader ("quit\n"));
+		Console.SetOut (screen);
+		try {
+			Assert.Equal (0, Assembly.Load ("start").EntryPoint.Invoke (null, new object [] { new string [0] }));
+		} finally {
+			Console.SetIn (input);
+			Console.SetOut (output);
+		}
+		Assert.Equal ("activity: MainActivity\n  MyButton: \"スタート\"\n  button1: \"使い方\"\n> ", screen.ToString ());
 	}
 
 	[Fact]
