@@ -40,8 +40,8 @@ namespace Android.App
 	{
 		public string Title { get; private set; }
 		public string Message { get; private set; }
-		public View View { get; private set; }
-		public List<(string Label, EventHandler<DialogClickEventArgs> Handler)> Buttons { get; } = new List<(string, EventHandler<DialogClickEventArgs>)> ();
+		internal View View { get; private set; }
+		internal List<(string Label, EventHandler<DialogClickEventArgs> Handler)> Buttons { get; } = new List<(string, EventHandler<DialogClickEventArgs>)> ();
 
 		public void Show () => Device.Show (this);
 
