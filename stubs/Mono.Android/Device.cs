@@ -22,7 +22,7 @@ namespace Android
 	{
 		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
 		static readonly List<AlertDialog> dialogs = new List<AlertDialog> ();
-		static Dictionary<string, string> hosts = new Dictionary<string, string> ();
+		static Dictionary<string, string> hosts;
 		static UiThread ui;
 		static Assembly app;
 		static Type resource;
@@ -42,10 +42,9 @@ namespace Android
 			ui = new UiThread ();
 			hosts = (Environment.GetEnvironmentVariable ("DEVICE_HOSTS") ?? "").Split (' ', StringSplitOptions.RemoveEmptyEntries)
 				.Select (pair => pair.Split ('=', 2)).ToDictionary (pair => pair [0], pair => pair [1].TrimEnd ('/'));
-			foreach (var host in hosts.Keys) {
-				WebRequest.RegisterPrefix ("http://" + host + "/", new Redirect ());
-				WebRequest.RegisterPrefix ("https://" + host + "/", new Redirect ());
-			}
+			foreach (var host in hosts.Keys)
+				foreach (var scheme in new [] { "http://", "https://" })
+					WebRequest.RegisterPrefix (scheme + host + "/", new Redirect ());
 			var main = app.GetTypes ().Single (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true);
 			OnUi (() => Start (new Intent (null, main)));
 		}
