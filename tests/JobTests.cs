@@ -72,14 +72,21 @@ public class JobTests : IDisposable
 
 	[Theory]
 	[InlineData ("button1", "80", "65", "45位", null)]
+	[InlineData ("button1", "80", "75", "48位", null)]
 	[InlineData ("button1", "", "65", "", "エラー No.035")]
+	[InlineData ("button1", "80", "65.5", "", "エラー No.035")]
 	[InlineData ("button1", "300", "100", "", "計算エラー No.37")]
 	[InlineData ("button2", "70", "60", "45位", null)]
+	[InlineData ("button2", "63", "60", "47位", null)]
 	[InlineData ("button2", "70", "", "", "エラー No.040")]
+	[InlineData ("button2", "70", "60.5", "", "エラー No.040")]
 	[InlineData ("button2", "300", "100", "", "計算エラー No.042")]
 	[InlineData ("button3", "80", "65", "＋5位", null)]
 	[InlineData ("button3", "50", "65", "－5位", null)]
+	[InlineData ("button3", "80", "75", "＋2位", null)]
+	[InlineData ("button3", "50", "55", "－2位", null)]
 	[InlineData ("button3", "", "", "", "エラー No.045")]
+	[InlineData ("button3", "80", "65.5", "", "エラー No.045")]
 	public void J4_J6_J7_TheRankIsCalculatedOrAnErrorShown (string menuButton, string score, string average, string rank, string title)
 	{
 		Tap ("MyButton", menuButton);

@@ -30,7 +30,7 @@ namespace rankingforecast
 			//計算ボタン
 			backward.Click += delegate
 			{
-				if(edit_score.Text == "" || edit_average.Text == "") {
+				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 					builder.SetTitle("エラー No.045");
 					builder.SetMessage("すべての項目を入力してください");
@@ -47,8 +47,8 @@ namespace rankingforecast
 					try
 					{
 						result = number - average;
-						result = result / 3;
-						double test = ToHalfAdjust (result, 0);
+						double test = ToHalfAdjust (result / 3.0, 0);
+						result = (int) test;
 					}
 					catch
 					{

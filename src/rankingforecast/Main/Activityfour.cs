@@ -31,7 +31,7 @@ namespace rankingforecast
 		
 			backward.Click += delegate
 			{
-				if(edit_score.Text == "" || edit_average.Text == "") {
+				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 					builder.SetTitle("エラー No.040");
 					builder.SetMessage("すべての項目を入力してください");
@@ -55,8 +55,8 @@ namespace rankingforecast
 					try 
 					{
 						result = SumNumber - average;
-						result = result / 3;
-						SumNumber_ = ToHalfAdjust (result, 0);
+						SumNumber_ = result / 3.0;
+						SumNumber_ = ToHalfAdjust (SumNumber_, 0);
 
 					}
 					catch

@@ -32,7 +32,7 @@ namespace rankingforecast
 
 			backward.Click += delegate
 			{
-				if(edit_score.Text == "" || edit_average.Text == "") {
+				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 					builder.SetTitle("エラー No.035");
 					builder.SetMessage("すべての項目を入力してください");
@@ -52,8 +52,8 @@ namespace rankingforecast
 					{
 						//数値計算
 						result = number - average;
-						result = result / 3;
-						result_one = ToHalfAdjust (result, 0);
+						result_one = result / 3.0;
+						result_one = ToHalfAdjust (result_one, 0);
 					}
 					catch
 					{
