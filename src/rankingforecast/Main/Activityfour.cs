@@ -55,8 +55,7 @@ namespace rankingforecast
 					try 
 					{
 						result = SumNumber - average;
-						SumNumber_ = result / 3.0;
-						SumNumber_ = ToHalfAdjust (SumNumber_, 0);
+						SumNumber_ = ToHalfAdjust (result / 3.0, 0);
 
 					}
 					catch

@@ -52,8 +52,7 @@ namespace rankingforecast
 					{
 						//数値計算
 						result = number - average;
-						result_one = result / 3.0;
-						result_one = ToHalfAdjust (result_one, 0);
+						result_one = ToHalfAdjust (result / 3.0, 0);
 					}
 					catch
 					{
