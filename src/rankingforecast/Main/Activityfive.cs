@@ -47,8 +47,7 @@ namespace rankingforecast
 					try
 					{
 						result = number - average;
-						double test = ToHalfAdjust (result / 3.0, 0);
-						result = (int) test;
+						result = (int) ToHalfAdjust (result / 3.0, 0);
 					}
 					catch
 					{
