@@ -60,10 +60,10 @@ namespace rankingforecast
 					}
 					catch
 					{
-						AlertDialog.Builder newBuilderBuilder = new AlertDialog.Builder(this);
-						newBuilderBuilder.SetTitle("計算エラー No.041");
-						newBuilderBuilder.SetMessage("計算に失敗しました");
-						newBuilderBuilder.SetPositiveButton("OK",(sender, args) =>
+						AlertDialog.Builder builder = new AlertDialog.Builder(this);
+						builder.SetTitle("計算エラー No.041");
+						builder.SetMessage("計算に失敗しました");
+						builder.SetPositiveButton("OK",(sender, args) =>
 							{
 							});
 					}
