@@ -44,7 +44,7 @@ namespace rankingforecast
 					int average = int.Parse(edit_average.Text);
 
 					int SumNumber = 0;
-					double SumNumber_ = 0;
+					double result_one = 0;
 					int result = 0;
 				
 				//合計点を計算
@@ -55,7 +55,7 @@ namespace rankingforecast
 					try 
 					{
 						result = SumNumber - average;
-						SumNumber_ = ToHalfAdjust (result / 3.0, 0);
+						result_one = ToHalfAdjust (result / 3.0, 0);
 
 					}
 					catch
@@ -67,7 +67,7 @@ namespace rankingforecast
 							{
 							});
 					}
-					result = int.Parse (SumNumber_.ToString ());
+					result = int.Parse (result_one.ToString ());
 					result = 50 - result;
 					if (0 <= result.ToString ().IndexOf ("-")) 
 					{
