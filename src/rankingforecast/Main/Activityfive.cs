@@ -19,8 +19,8 @@ namespace rankingforecast
 			base.OnCreate (savedInstanceState);
 			SetContentView (Resource.Layout.Detailed);
 
-			Button backward = FindViewById<Button> (Resource.Id.backward);
-			Button forward = FindViewById<Button> (Resource.Id.forward);
+			Button calculate = FindViewById<Button> (Resource.Id.backward);
+			Button backward = FindViewById<Button> (Resource.Id.forward);
 			Button averageget = FindViewById<Button> (Resource.Id.averageget);
 			EditText edit_score = FindViewById<EditText> (Resource.Id.edit_score);
 			EditText edit_average = FindViewById<EditText> (Resource.Id.edit_average);
@@ -28,7 +28,7 @@ namespace rankingforecast
 
 			
 			//計算ボタン
-			backward.Click += delegate
+			calculate.Click += delegate
 			{
 				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -71,7 +71,7 @@ namespace rankingforecast
 				}
 			};
 
-			forward.Click += delegate
+			backward.Click += delegate
 			{
 				var intent2 = new Intent (this, typeof(Activitytwo));
 						StartActivity (intent2);

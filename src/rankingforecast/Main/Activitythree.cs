@@ -22,15 +22,15 @@ namespace rankingforecast
 			base.OnCreate (savedInstanceState);
 			SetContentView (Resource.Layout.Forwording);
 
-			Button backward = FindViewById<Button> (Resource.Id.backward);
-			Button forward = FindViewById<Button> (Resource.Id.forward);
+			Button calculate = FindViewById<Button> (Resource.Id.backward);
+			Button backward = FindViewById<Button> (Resource.Id.forward);
 			Button averageget = FindViewById<Button> (Resource.Id.averageget);
 			EditText edit_score = FindViewById<EditText> (Resource.Id.edit_score);
 			EditText edit_average = FindViewById<EditText> (Resource.Id.edit_average);
 			TextView result_number = FindViewById<TextView> (Resource.Id.result_number);
 
 
-			backward.Click += delegate
+			calculate.Click += delegate
 			{
 				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
@@ -134,7 +134,7 @@ namespace rankingforecast
 					averageget.Text = "平均点を自動入力";
 					averageget.Enabled = true;
 			};
-			forward.Click += delegate
+			backward.Click += delegate
 			{
 				var intent2 = new Intent(this, typeof(Activitytwo));
 						StartActivity(intent2);
