@@ -95,8 +95,8 @@ namespace rankingforecast
 					{
 						bugButton.Text = "より正確にするためアンケート送信にご協力ください";
 						bugButton.Enabled = true;
-						var bugButton2 = new Intent(this, typeof(Activityeight));
-							StartActivity(bugButton2);
+						var nextPage = new Intent(this, typeof(Activityeight));
+							StartActivity(nextPage);
 					}
 						
 							
