@@ -58,12 +58,12 @@ namespace rankingforecast
 							{
 							});
 					}
-					string hugou = "";
+					string withoutSign = "";
 					if (0 <= result.ToString ().IndexOf ("-")) 
 					{
 						//値が0未満
-					hugou = result.ToString ().Replace ("-", "");
-					result_number.Text = "－"+hugou+"位";
+					withoutSign = result.ToString ().Replace ("-", "");
+					result_number.Text = "－"+withoutSign+"位";
 					} else {
 						//値が0もしくはそれ以上
 						result_number.Text ="＋"+ result + "位";
