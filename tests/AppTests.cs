@@ -7,12 +7,12 @@ using Android.Widget;
 using rankingforecast;
 using Xunit;
 
-// The device is one phone: the jobs run one after another on it, each from a fresh launch.
-public class JobTests : IDisposable
+// The device is one phone: the tests run one after another on it, each from a fresh launch.
+public class AppTests : IDisposable
 {
 	readonly string server = Directory.CreateTempSubdirectory ().FullName;
 
-	public JobTests ()
+	public AppTests ()
 	{
 		Environment.SetEnvironmentVariable ("DEVICE_HOSTS", $"files.example=file://{server} forms.example=file://{server}");
 		Device.Launch (typeof (MainActivity).Assembly);
@@ -33,7 +33,7 @@ public class JobTests : IDisposable
 	static TextView View (int id) => Device.Current.FindViewById<TextView> (id);
 
 	[Fact]
-	public void J1_TheStartLaunchesMainOnTheTouchscreen ()
+	public void TheStartLaunchesMainOnTheTouchscreen ()
 	{
 		var (input, output, screen) = (Console.In, Console.Out, new StringWriter ());
 		Console.SetIn (new StringReader ("quit\n"));
@@ -48,7 +48,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_MainOpensTheReadmeAndTheMenu ()
+	public void MainOpensTheReadmeAndTheMenu ()
 	{
 		Tap ("button1");
 		Assert.Equal ("https://docs.example/ranking-prediction#readme", Device.Browser);
@@ -61,7 +61,7 @@ public class JobTests : IDisposable
 	[InlineData ("button2", typeof (Activityfour), "result_number")]
 	[InlineData ("button3", typeof (Activityfive), "result_number")]
 	[InlineData ("button5", typeof (Activityseven), "softIntroduction")]
-	public void J3_TheMenuOpensEachScreenAndItsBackButtonReturns (string menuButton, Type screen, string view)
+	public void TheMenuOpensEachScreenAndItsBackButtonReturns (string menuButton, Type screen, string view)
 	{
 		Tap ("MyButton", menuButton);
 		Assert.IsType (screen, Device.Current);
@@ -87,7 +87,7 @@ public class JobTests : IDisposable
 	[InlineData ("button3", "50", "55", "－2位", null)]
 	[InlineData ("button3", "", "", "", "エラー No.045")]
 	[InlineData ("button3", "80", "65.5", "", "エラー No.045")]
-	public void J4_J6_J7_TheRankIsCalculatedOrAnErrorShown (string menuButton, string score, string average, string rank, string title)
+	public void TheRankIsCalculatedOrAnErrorShown (string menuButton, string score, string average, string rank, string title)
 	{
 		Tap ("MyButton", menuButton);
 		Device.Type ("edit_score", score);
@@ -104,7 +104,7 @@ public class JobTests : IDisposable
 	[InlineData ("button2", "60", null)]
 	[InlineData ("button2", "anything", "平均点データがありません No.044")]
 	[InlineData ("button2", null, "接続エラー No.043")]
-	public void J5_TheAverageIsFilledIn (string menuButton, string served, string title)
+	public void TheAverageIsFilledIn (string menuButton, string served, string title)
 	{
 		Serve ("ranking_app.txt", served);
 		Tap ("MyButton", menuButton, "averageget");
@@ -118,7 +118,7 @@ public class JobTests : IDisposable
 	[InlineData ("secret", "secret", null)]
 	[InlineData ("secret", "guess", "パスワードエラー No.032")]
 	[InlineData (null, "", "サーバーエラー No.031")]
-	public void J8_TheAdminLogsInWithTheServedPassword (string served, string password, string title)
+	public void TheAdminLogsInWithTheServedPassword (string served, string password, string title)
 	{
 		Serve ("ranking_pass.txt", served);
 		Tap ("MyButton", "button4");
@@ -139,7 +139,7 @@ public class JobTests : IDisposable
 	[InlineData ("テストは来週です", "メッセージを受信しました", "テストは来週です")]
 	[InlineData ("", "メッセージはありません No.034", "開発者からのメッセージはありません")]
 	[InlineData (null, "接続エラー No.033", "接続に失敗しました\r\nメッセージを受信するにはインターネットに接続されている必要があります")]
-	public void J9_TheDevelopersMessageIsShown (string served, string title, string message)
+	public void TheDevelopersMessageIsShown (string served, string title, string message)
 	{
 		Serve ("ranking_memo.txt", served);
 		Tap ("MyButton", "button6");
@@ -150,7 +150,7 @@ public class JobTests : IDisposable
 	}
 
 	[Fact]
-	public void J10_SettingsOpenTheAuthorsPages ()
+	public void SettingsOpenTheAuthorsPages ()
 	{
 		Tap ("MyButton", "button5", "averageget");
 		Assert.Equal ("https://portal.example/", Device.Browser);
@@ -163,7 +163,7 @@ public class JobTests : IDisposable
 	[InlineData ("1.1", "[new]\r\n表示を直します", "近日アップデート予定です", "表示を直します", true)]
 	[InlineData ("1.2", "[new]\r\n表示を直します", "アップデートがあります", "[new]\r\n表示を直します", true)]
 	[InlineData ("1.1", null, "接続エラー No.047", "接続に失敗しました\r\nアップデート情報を確認するにはインターネットに接続されている必要があります", false)]
-	public void J11_TheUpdateCheckTellsWhatIsNew (string version, string notes, string title, string message, bool details)
+	public void TheUpdateCheckTellsWhatIsNew (string version, string notes, string title, string message, bool details)
 	{
 		Serve ("ranking_ver.txt", version);
 		Serve ("ranking_update.txt", notes);
@@ -181,7 +181,7 @@ public class JobTests : IDisposable
 	[Theory]
 	[InlineData ("<html></html>", null)]
 	[InlineData (null, "接続エラー No.049")]
-	public void J12_TheSurveyOpensInTheWebView (string served, string title)
+	public void TheSurveyOpensInTheWebView (string served, string title)
 	{
 		Serve ("ranking-survey", served);
 		Tap ("MyButton", "button5", "bugButton");
