@@ -55,9 +55,9 @@ namespace rankingforecast
         	string text2 = "";
 				softIntroduction.Click += delegate
 				{
-					var inte = new Intent(Intent.ActionView);
-					inte.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
-					StartActivity(inte);
+					var intentSoftIntroduction = new Intent(Intent.ActionView);
+					intentSoftIntroduction.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
+					StartActivity(intentSoftIntroduction);
 				};
 
 				bugButton.Click += async delegate
@@ -167,9 +167,9 @@ namespace rankingforecast
 							});
 						builder.SetPositiveButton("細部情報",(sender, args) =>
 							{
-						                var intent6 = new Intent(Intent.ActionView);
-						                intent6.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
-						                StartActivity(intent6);
+						                var intentSoftIntroduction = new Intent(Intent.ActionView);
+						                intentSoftIntroduction.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
+						                StartActivity(intentSoftIntroduction);
 						       });
 						builder.Show();}
 						
@@ -184,9 +184,9 @@ namespace rankingforecast
 							});
 						builder.SetPositiveButton("細部情報",(sender, args) =>
 							{
-						                var intent2 = new Intent(Intent.ActionView);
-						                intent2.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
-						                StartActivity(intent2);
+						                var intentSoftIntroduction = new Intent(Intent.ActionView);
+						                intentSoftIntroduction.SetData(Android.Net.Uri.Parse("https://software.example/ranking-prediction"));
+						                StartActivity(intentSoftIntroduction);
 						       });
 						builder.Show();
 					}
