@@ -30,7 +30,7 @@ namespace rankingforecast
 			//計算ボタン
 			calculate.Click += delegate
 			{
-				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
+				if(!int.TryParse(edit_score.Text, out int number) || !int.TryParse(edit_average.Text, out int average)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 					builder.SetTitle("エラー No.045");
 					builder.SetMessage("すべての項目を入力してください");
@@ -39,8 +39,6 @@ namespace rankingforecast
 						});
 					builder.Show();
 				} else {
-					int number = int.Parse (edit_score.Text);
-					int average = int.Parse (edit_average.Text);
 				
 					int result = 0;
 					//値計算

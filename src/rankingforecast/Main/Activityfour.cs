@@ -31,7 +31,7 @@ namespace rankingforecast
 		
 			calculate.Click += delegate
 			{
-				if(!int.TryParse(edit_score.Text, out _) || !int.TryParse(edit_average.Text, out _)) {
+				if(!int.TryParse(edit_score.Text, out int number) || !int.TryParse(edit_average.Text, out int average)) {
 					AlertDialog.Builder builder = new AlertDialog.Builder(this);
 					builder.SetTitle("エラー No.040");
 					builder.SetMessage("すべての項目を入力してください");
@@ -40,8 +40,6 @@ namespace rankingforecast
 						});
 					builder.Show();
 				} else {
-					int number = int.Parse(edit_score.Text);
-					int average = int.Parse(edit_average.Text);
 
 					int SumNumber = 0;
 					double result_one = 0;
